@@ -79,7 +79,7 @@ public class DRABERIX_HUD : A_UiBase
 
         // On the main screen the whole strip above the bottom edge of the credits button counts as
         // menu, covering both support and credits.
-        if( gm.state == DRABERIX_GameManager.State.MAIN_SCREEN )
+        if( gm.state == DRABERIX_GameManager.State.INTRO )
             return rectEnglish.Contains( vTouch ) || rectTurkish.Contains( vTouch ) || vTouch.y < rectCreditsButton.max.y;
 
         // During play only the music switch is excluded; its rect is stale until DrawMusicSwitch
@@ -591,7 +591,7 @@ public class DRABERIX_HUD : A_UiBase
             }
         }
         // Draw HUD for Initial Main Screen
-        else if (gm.state == DRABERIX_GameManager.State.MAIN_SCREEN)
+        else if (gm.state == DRABERIX_GameManager.State.INTRO)
         {
             DrawMainScreen();
         }
