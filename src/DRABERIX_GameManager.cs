@@ -307,11 +307,11 @@ public class DRABERIX_GameManager : MonoBehaviour {
 	}
 
 	public bool IsMobile(){
-		return false;
+		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 	}
 
 	public bool IsEditor(){
-		return false;
+		return Application.isEditor;
 	}
 	
 	void Update () {

@@ -535,7 +535,7 @@ public class DRABERIX_HUD : A_UiBase
         
         if (GUI.Button(rect, string.Empty, gsBackiOS))
         {
-            gm.audioManager.SwitchMusic();
+            Application.LoadLevel(0);
         }
     }
 
@@ -594,6 +594,13 @@ public class DRABERIX_HUD : A_UiBase
         else if (gm.state == DRABERIX_GameManager.State.INTRO)
         {
             DrawMainScreen();
+            if (gm.IsMobile())
+            {
+                DrawLanguageFlags();
+                DrawSupportButton();
+                DrawCreditsButtons();
+                DrawVersionInfo();
+            }
         }
         // Draw HUD for Shooting Phase
         else
@@ -612,6 +619,16 @@ public class DRABERIX_HUD : A_UiBase
             if (gm.state != DRABERIX_GameManager.State.SHOWING_RESULT)
             {
                 DrawOptionsText( true );
+            }
+
+            if (gm.IsMobile())
+            {
+                bool bIsIPhone = Application.platform == RuntimePlatform.IPhonePlayer;
+                if (bIsIPhone)
+                {
+                    DrawBackButton();
+                }
+                DrawMusicSwitch(bIsIPhone);
             }
         }
     }

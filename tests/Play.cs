@@ -16,6 +16,7 @@ public abstract class Play {
 			Input.Release(key);
 		}
 		Input.Lift();
+		Application.platform = RuntimePlatform.LinuxPlayer;
 		Restart();
 	}
 
