@@ -75,7 +75,11 @@ public static class Scene {
 
 		GameObject mainCamera = Place("MainCamera", 0, 1.6f, -4);
 		mainCamera.AddComponent<Camera>();
-		mainCamera.AddComponent<DRABERIX_Camera>().fMovementTime = 1;
+		DRABERIX_Camera draberixCam = mainCamera.AddComponent<DRABERIX_Camera>();
+		draberixCam.fMovementTime = 1;
+		DRABERIX_2dObject keeperFacing = keeperSprite.AddComponent<DRABERIX_2dObject>();
+		keeperFacing.bTurnToCamera = true;
+		keeperFacing.draberixCam = draberixCam;
 		GameObject ballCamera = Place("BallCamera", 0, 0.6f, -1.5f);
 		Camera ballCam = ballCamera.AddComponent<Camera>();
 		ballCam.fieldOfView = 40;

@@ -11,14 +11,15 @@ public class DRABERIX_2dObject : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The flag is read here but has no effect yet.
+	/// With the flag set the object takes the camera's rotation, so a flat sprite faces it.
 	/// </summary>
 	protected void HandleTurningToCamera(){
 		if(bTurnToCamera){
+			transform.rotation = draberixCam.transform.rotation;
 		}
 	}
 	
 	void Update () {
-	
+		HandleTurningToCamera();
 	}
 }

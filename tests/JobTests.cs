@@ -199,4 +199,16 @@ public class JobTests : Play {
 		gm.audioManager.BallHit(1.9f);
 		Assert.DoesNotContain("audio:", Printed());
 	}
+
+	[Fact]
+	public void TheKeepersSpriteTurnsWithTheMainCameraOnlyWithItsFlagSet(){
+		DRABERIX_2dObject sprite = Find<DRABERIX_2dObject>();
+		Transform cam = Find<DRABERIX_Camera>().transform;
+		Run("tap Return", "press Space", "release Space", "wait 0.5");
+		Assert.NotEqual(0f, cam.rotation.x);
+		Assert.Equal(cam.rotation, sprite.transform.rotation);
+		sprite.bTurnToCamera = false;
+		Run("wait 0.3");
+		Assert.NotEqual(cam.rotation, sprite.transform.rotation);
+	}
 }
