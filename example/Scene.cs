@@ -94,13 +94,11 @@ public static class Scene {
 		gm.introCamera = introCamera.AddComponent<Camera>();
 		introCamera.AddComponent<DRABERIX_IntroCam>();
 
-		Trigger("Goal", 0, 1.22f, 7.32f, 2.44f).AddComponent<DRABERIX_SuccessTrigger>();
-		Trigger("WideLeft", -23.66f, 5, 40, 10).AddComponent<DRABERIX_FailTrigger>();
-		Trigger("WideRight", 23.66f, 5, 40, 10).AddComponent<DRABERIX_FailTrigger>();
-		Trigger("OverTheBar", 0, 6.22f, 7.32f, 7.56f).AddComponent<DRABERIX_FailTrigger>();
-		GameObject halfWay = Box(Place("HalfWay", 0, 5, 5.5f), 100, 10, 0.5f, 0);
-		halfWay.GetComponent<Collider>().isTrigger = true;
-		halfWay.AddComponent<DRABERIX_FailTrigger>().bIsHalfWayTrigger = true;
+		Trigger("Goal", 0, 1.22f, 11.5f, 7.32f, 2.44f, 1).AddComponent<DRABERIX_SuccessTrigger>();
+		Trigger("WideLeft", -23.66f, 5, 11.5f, 40, 10, 1).AddComponent<DRABERIX_FailTrigger>();
+		Trigger("WideRight", 23.66f, 5, 11.5f, 40, 10, 1).AddComponent<DRABERIX_FailTrigger>();
+		Trigger("OverTheBar", 0, 6.22f, 11.5f, 7.32f, 7.56f, 1).AddComponent<DRABERIX_FailTrigger>();
+		Trigger("HalfWay", 0, 5, 5.5f, 100, 10, 0.5f).AddComponent<DRABERIX_FailTrigger>().bIsHalfWayTrigger = true;
 	}
 
 	static GameObject Place(string name, float x, float y, float z, GameObject parent = null){
@@ -117,11 +115,8 @@ public static class Scene {
 		return go;
 	}
 
-	/// <summary>
-	/// A trigger box 1 m deep just behind the goal line.
-	/// </summary>
-	static GameObject Trigger(string name, float x, float y, float width, float height){
-		GameObject go = Box(Place(name, x, y, 11.5f), width, height, 1, 0);
+	static GameObject Trigger(string name, float x, float y, float z, float width, float height, float depth){
+		GameObject go = Box(Place(name, x, y, z), width, height, depth, 0);
 		go.GetComponent<Collider>().isTrigger = true;
 		return go;
 	}

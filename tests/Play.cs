@@ -9,14 +9,14 @@ using Xunit;
 public abstract class Play {
 	readonly StringWriter output = new StringWriter();
 
-	protected Play(){
+	protected Play(RuntimePlatform platform = RuntimePlatform.LinuxPlayer){
 		File.Delete(PlayerPrefs.sFile);
 		System.Console.SetOut(output);
 		foreach(KeyCode key in System.Enum.GetValues(typeof(KeyCode))){
 			Input.Release(key);
 		}
 		Input.Lift();
-		Application.platform = RuntimePlatform.LinuxPlayer;
+		Application.platform = platform;
 		Restart();
 	}
 

@@ -4,9 +4,7 @@ using Xunit;
 
 public class TouchTests : Play {
 
-	public TouchTests(){
-		Application.platform = RuntimePlatform.Android;
-		Restart();
+	public TouchTests() : base(RuntimePlatform.Android){
 	}
 
 	[Fact]
