@@ -65,8 +65,10 @@ public class DRABERIX_AudioManager : MonoBehaviour {
 	void PlaySound(
 		AudioClip ac
 	){
-		// Restores full volume because BallHit may have lowered it on the shared source.
+		// Restores full volume and a centred pan, since BallHit may have lowered the volume and
+		// PlayMovementKey panned the shared source.
 		audio.volume = 1;
+		audio.pan = 0;
 		audio.clip = ac;
 		audio.Play();
 	}

@@ -523,6 +523,14 @@ public class DRABERIX_HUD : A_UiBase
         GUI.Label(rect, "BE THE BALL", gs);
 
         DrawOptionsText( false );
+        // The touch menu stands in for the keyboard shortcuts on a phone.
+        if (gm.IsMobile())
+        {
+            DrawLanguageFlags();
+            DrawSupportButton();
+            DrawCreditsButtons();
+            DrawVersionInfo();
+        }
     }
 
     void DrawBackButton()
@@ -594,13 +602,6 @@ public class DRABERIX_HUD : A_UiBase
         else if (gm.state == DRABERIX_GameManager.State.INTRO)
         {
             DrawMainScreen();
-            if (gm.IsMobile())
-            {
-                DrawLanguageFlags();
-                DrawSupportButton();
-                DrawCreditsButtons();
-                DrawVersionInfo();
-            }
         }
         // Draw HUD for Shooting Phase
         else
