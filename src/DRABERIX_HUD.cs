@@ -37,28 +37,28 @@ public class DRABERIX_HUD : A_UiBase
     bool bShowCredits;
     bool bShowSupport;
 
-    A_Dizgi dzgHoldToStartKickMobile = default(A_Dizgi);
-    A_Dizgi dzgHoldToStartKickPc = default(A_Dizgi);
-    A_Dizgi dzgReleaseToKick = default(A_Dizgi);
-    A_Dizgi dzgWin = default(A_Dizgi);
-    A_Dizgi dzgLose = default(A_Dizgi);
-    A_Dizgi dzgGoal = default(A_Dizgi);
-    A_Dizgi dzgFail = default(A_Dizgi);
+    A_Dizgi dzgHoldToStartKickMobile;
+    A_Dizgi dzgHoldToStartKickPc;
+    A_Dizgi dzgReleaseToKick;
+    A_Dizgi dzgWin;
+    A_Dizgi dzgLose;
+    A_Dizgi dzgGoal;
+    A_Dizgi dzgFail;
 
-    A_Dizgi dzgSupport = default(A_Dizgi);
-    A_Dizgi dzgCredits = default(A_Dizgi);
-    A_Dizgi dzgPressAnyKey = default(A_Dizgi);
+    A_Dizgi dzgSupport;
+    A_Dizgi dzgCredits;
+    A_Dizgi dzgPressAnyKey;
 
-    Rect rectTurkish = default(Rect);
-    Rect rectEnglish = default(Rect);
+    Rect rectTurkish;
+    Rect rectEnglish;
 
-    Rect rectSupportButton = default(Rect);
-    Rect rectCreditsButton = default(Rect);
+    Rect rectSupportButton;
+    Rect rectCreditsButton;
 
-    Rect rectVeltatecWebsite = default(Rect);
-    Rect rectVeltatecMail = default(Rect);
+    Rect rectVeltatecWebsite;
+    Rect rectVeltatecMail;
 
-    Rect rectMusicSwitch = default(Rect);
+    Rect rectMusicSwitch;
 
     public bool IsAllowedToQuit()
     {
@@ -359,10 +359,10 @@ public class DRABERIX_HUD : A_UiBase
         float height = Y(75f);
         gsSpace.fontSize = (int)(height / 2.5f);
 
-        float fLength = X(30f, true);
+        float fLetterWidth = X(30f, true);
         // Width scales with the mobile prompt's character count for whichever language is active,
         // so all prompt variants share one box size.
-        float width = (dzgHoldToStartKickMobile.s.Length) * fLength;
+        float width = dzgHoldToStartKickMobile.s.Length * fLetterWidth;
         float x = (Screen.width - width)/2f;
         Rect rect = new Rect(x, Y(1000f), width, height);
 
@@ -398,13 +398,13 @@ public class DRABERIX_HUD : A_UiBase
         rectVeltatecImage.height = Y(480);
         GUI.DrawTexture(rectVeltatecImage, texVeltatec);
 
-        float _x = X(300f, false);
-        rectVeltatecImage.x = rect.x + _x;
-        rectVeltatecImage.width = rect.width - _x * 2f;
-        float _h = Y(50f);
-        rectVeltatecImage.y += rectVeltatecImage.height + _h;
-        rectVeltatecImage.height = _h;
-        gsEmptyButton.fontSize = (int)(_h);
+        float fLinkMarginX = X(300f, false);
+        rectVeltatecImage.x = rect.x + fLinkMarginX;
+        rectVeltatecImage.width = rect.width - fLinkMarginX * 2f;
+        float fLinkHeight = Y(50f);
+        rectVeltatecImage.y += rectVeltatecImage.height + fLinkHeight;
+        rectVeltatecImage.height = fLinkHeight;
+        gsEmptyButton.fontSize = (int)fLinkHeight;
         
         // Kept so touches on the links are not taken as "touch anywhere to return".
         rectVeltatecWebsite = rectVeltatecImage;
@@ -414,7 +414,7 @@ public class DRABERIX_HUD : A_UiBase
         }
 
         // Leaves one line-height gap between the two links.
-        rectVeltatecImage.y += _h * 2f;
+        rectVeltatecImage.y += fLinkHeight * 2f;
         rectVeltatecMail = rectVeltatecImage;
         if( GUI.Button(rectVeltatecMail, "contact@studio.example", gsEmptyButton) )
         {
@@ -423,12 +423,10 @@ public class DRABERIX_HUD : A_UiBase
 
 
         GUI.color = new Color(0.62352f, 0.62352f, 0.62352f, 0.95f);
-        gs.fontSize = (int)(Y(28f));
+        gs.fontSize = (int)Y(28f);
         gs.alignment = TextAnchor.LowerCenter;
 
-        string strFooter = "";
-
-        strFooter = dzgPressAnyKey.s;
+        string strFooter = dzgPressAnyKey.s;
         
         // The footer uses the full panel rect and anchors to its bottom.
         GUI.Label(rect, strFooter, gs);
@@ -447,11 +445,10 @@ public class DRABERIX_HUD : A_UiBase
         gs.alignment = TextAnchor.UpperCenter;
 
 
-        gs.fontSize = (int)(Y(28f));
+        gs.fontSize = (int)Y(28f);
         gs.normal.textColor = Color.white;
 
-        string strHeader = "";
-        strHeader = "\n\nPROGRAMMING & ART\n";
+        string strHeader = "\n\nPROGRAMMING & ART\n";
         strHeader += "Jordan Reed\n\n\n";
 
         strHeader += "DESIGN\n";
@@ -476,9 +473,7 @@ public class DRABERIX_HUD : A_UiBase
         GUI.color = new Color(0.62352f, 0.62352f, 0.62352f, 0.95f);
         gs.alignment = TextAnchor.LowerCenter;
         
-        string strFooter = "";
-        
-        strFooter = dzgPressAnyKey.s;
+        string strFooter = dzgPressAnyKey.s;
         
         GUI.Label(rect, strFooter, gs);
         GUI.color = Color.white;
@@ -519,7 +514,6 @@ public class DRABERIX_HUD : A_UiBase
         gs.fontSize = (int)Y(85f);
         gs.normal.textColor = red;
         gs.alignment = TextAnchor.UpperCenter;
-        gs.normal.textColor = red;
         GUI.Label(rect, "BE THE BALL", gs);
 
         DrawOptionsText( false );
@@ -554,13 +548,13 @@ public class DRABERIX_HUD : A_UiBase
     {
         float fButtonWidth = Y(90);
         float fButtonHeight = fButtonWidth;
-        float fBackX = X(20f, false);
+        float fSwitchX = X(20f, false);
         if (bWithOffset)
         {
-            fBackX += Y(110);
+            fSwitchX += Y(110);
         }
-        float fBackY = Y(5f);
-        rectMusicSwitch = new Rect(fBackX, fBackY, fButtonWidth, fButtonHeight);
+        float fSwitchY = Y(5f);
+        rectMusicSwitch = new Rect(fSwitchX, fSwitchY, fButtonWidth, fButtonHeight);
 
         GUI.DrawTexture(rectMusicSwitch, gm.audioManager.music.enabled ? texNoteOn : texNoteOff);
         if (GUI.Button(rectMusicSwitch, string.Empty, gs))
