@@ -71,8 +71,7 @@ public class DRABERIX_Ball : MonoBehaviour {
 	void AddExternalForce(
 		Vector3 vDir
 	){
-		Vector3 v = vDir * fExtraForceMagnitude;
-		rigidbody.AddForce(v,ForceMode.VelocityChange);
+		rigidbody.AddForce(vDir * fExtraForceMagnitude,ForceMode.VelocityChange);
 	}
 
 	void UpdateShadow(){

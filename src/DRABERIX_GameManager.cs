@@ -270,10 +270,10 @@ public class DRABERIX_GameManager : MonoBehaviour {
 	}
 
 	void UpdateKickVector(){
-		Vector3 plCom = ball.transform.position - player.transform.position;
-		vKickVector.x = plCom.x;
+		Vector3 vPlayerToBall = ball.transform.position - player.transform.position;
+		vKickVector.x = vPlayerToBall.x;
 		vKickVector.y = fKickHeight;
-		vKickVector.z = plCom.z;
+		vKickVector.z = vPlayerToBall.z;
 	}
 
 	public void EndIntroAndStartGame(){
@@ -338,8 +338,7 @@ public class DRABERIX_GameManager : MonoBehaviour {
 		// height, and drawn as a line.
 		UpdateKickVector();
 
-		Vector3 v3 = vKickVector;
-		lrXZ.SetPosition(1,v3);
+		lrXZ.SetPosition(1,vKickVector);
 
 		// The height line is scaled by 100 for visibility; its shadow is the same line flattened
 		// to the ground.

@@ -97,7 +97,7 @@ public class DRABERIX_InputManager : MonoBehaviour
 
     void Update()
     {
-        // Stop hold-to-set-strength-kick
+        // Stop hold-to-set-height kick
         if (SpaceButtonGetKeyUp())
         {
             // Release is handled before press, so a release and a new press in one frame both take
@@ -118,7 +118,7 @@ public class DRABERIX_InputManager : MonoBehaviour
             gm.ball.ResetRightForce();
         }
 
-        // Start hold-ot-set-strength-kick
+        // Start hold-to-set-height kick
         if (SpaceButtonGetKeyDown())
         {
             gm.StartStateHeightAdjustment();
