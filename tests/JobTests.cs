@@ -1,4 +1,4 @@
-// One test for each job of shared/JOBS.md, through the example's scene and the real scripts.
+// One test for each thing the game offers, through the example's scene and the real scripts.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 14 and 15 of shared/JOBS.md: the game on a phone, played with one finger.
+// The game on a phone, played with one finger, and its touch menu.
 using UnityEngine;
 using Xunit;
 
